@@ -238,8 +238,7 @@ public class Parking : MonoBehaviour {
                 StartCoroutine(gameplayfor());
             }
         }
-        // Levels 4 and 6 drop three packs, at 0, 4 and 7 s, and succeed 15 s after arrival. Level
-        // 5 enters at AidDelay1, so it shows packs 0 and 2 only and succeeds after 11 s.
+        // Levels 4 to 6 drop three packs, at 0, 4 and 7 s, and succeed 15 s after arrival.
         if (col.gameObject.tag == "DestinationHelp") {
             if (madArguments == 4) {
                 Destinations[madArguments].SetActive(false);
@@ -252,7 +251,7 @@ public class Parking : MonoBehaviour {
                 Destinations[madArguments].SetActive(false);
                 x = 1;
                 FoodPacks1[0].SetActive(true);
-                StartCoroutine(AidDelay1());
+                StartCoroutine(AidDelay());
             }
             if (madArguments == 6) {
                 Destinations[madArguments].SetActive(false);

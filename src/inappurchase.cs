@@ -81,9 +81,9 @@ void Start ()
 	purchasedcar4 = PlayerPrefs.GetInt ("car4");
 
 	ScoreText.text = scorecount.ToString();
-	// Hides the first four vehicles, then shows vehicle 0, which is free; bikes needs at least 5
+	// Hides all five vehicles, then shows vehicle 0, which is free; bikes needs at least 5
 	// entries because nextteam can reach index 4.
-	for (int i = 0; i <= 3; i++) {
+	for (int i = 0; i <= 4; i++) {
 			bikes [i].SetActive (false);
 		}
 		bikes [0].SetActive (true);
@@ -92,9 +92,13 @@ void Start ()
 		carprice.text = "FREE";
 		buy.gameObject.SetActive (true);
 		buy.gameObject.SetActive (false);
-		// The handler is added on every Start, so each scene load adds one more subscription.
+		// The handler is added on every Start and removed in OnDestroy.
 		ConsoliAds.onRewardedVideoAdCompletedEvent+=onRewardedVideoCompleted;
 
+	}
+
+	void OnDestroy () {
+		ConsoliAds.onRewardedVideoAdCompletedEvent-=onRewardedVideoCompleted;
 	}
 
 	/// <summary>
@@ -136,8 +140,8 @@ void Start ()
 public void nextteam()
 	{
 		Play_ButtonClickSound ();
-		// Holds only while p < 3, so p never goes above 3 + 1 = 4.
-		if (p < 3 || p==0)     {
+		// Holds only while p < 4, so p never goes above 4.
+		if (p < 4)     {
 			p++;
 			q = p - 1;
 			count++;
@@ -285,17 +289,14 @@ public void BUYCAR()
 						PlayerPrefs.SetInt ("car1", 1);
 						purchasedcar1 = PlayerPrefs.GetInt ("car1");
 						PlayerData.DeductCurrency(5000);
-						// scorecount still holds the amount from before the deduction; Update
-						// redraws the real balance next frame.
+						scorecount = PlayerData.GetCurrency();
 						ScoreText.text = scorecount.ToString ();
 						buy.gameObject.SetActive (false);
 						play.gameObject.SetActive (true);
 						maincanvas.enabled = true;	
 					} else
 					{
-						// This path uses gameObject.SetActive, while the other dialog paths toggle
-						// Canvas.enabled.
-						notEnoughscr.gameObject.SetActive (true);
+						notEnoughscr.enabled = true;
 					}
 				}
 
@@ -311,7 +312,7 @@ public void BUYCAR()
 				maincanvas.enabled = true;	
 			} else
 			{
-				notEnoughscr.gameObject.SetActive (true);
+				notEnoughscr.enabled = true;
 			}
 		}
 
@@ -320,13 +321,14 @@ public void BUYCAR()
 				PlayerPrefs.SetInt ("car3", 1);
 				purchasedcar3 = PlayerPrefs.GetInt ("car3");
 				PlayerData.DeductCurrency(15000);
+				scorecount = PlayerData.GetCurrency();
 				ScoreText.text = scorecount.ToString ();
 				buy.gameObject.SetActive (false);
 				play.gameObject.SetActive (true);
 				maincanvas.enabled = true;	
 			} else
 			{
-				notEnoughscr.gameObject.SetActive (true);
+				notEnoughscr.enabled = true;
 			}
 		}
 
@@ -335,13 +337,14 @@ public void BUYCAR()
 				PlayerPrefs.SetInt ("car4", 1);
 				purchasedcar4 = PlayerPrefs.GetInt ("car4");
 				PlayerData.DeductCurrency(20000);
+				scorecount = PlayerData.GetCurrency();
 				ScoreText.text = scorecount.ToString ();
 				buy.gameObject.SetActive (false);
 				play.gameObject.SetActive (true);
 				maincanvas.enabled = true;	
 			} else
 			{
-				notEnoughscr.gameObject.SetActive (true);
+				notEnoughscr.enabled = true;
 			}
 		}
 }
@@ -354,10 +357,7 @@ public void watchVideo()
 	ConsoliAds.Instance.ShowRewardedVideo(3);
 }
 public void onRewardedVideoCompleted(){
-	int coins = PlayerData.GetCurrency ();
-	// coins now holds the whole balance plus 200, and that total is passed to AddCurrency.
-	coins += 200;
-	PlayerData.AddCurrency (coins);
+	PlayerData.AddCurrency (200);
 
 	Play_ButtonClickSound ();
 	notEnoughscr.enabled = false;

@@ -97,8 +97,8 @@ public class mainmenu : MonoBehaviour
 	}
 	void Update()	
 	{		
-		// Both checks must hold in one frame, so this fires only on the frame the key is released.
-		if (Input.GetKey (KeyCode.Escape) && Input.GetKeyUp(KeyCode.Escape))		
+		// Fires on the frame Escape is released.
+		if (Input.GetKeyUp(KeyCode.Escape))		
 		{			
 			exit();		
 		}	
