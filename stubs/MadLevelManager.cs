@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 
 namespace MadLevelManager {
 	public static class MadLevel {
-		public enum Type { Other, Level, Extra }
+		public enum Type { Other, Level }
 
 		public static string arguments = "";
 		public static string currentLevelName, currentGroupName;
