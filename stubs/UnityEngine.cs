@@ -83,9 +83,11 @@ namespace UnityEngine {
 
 		static bool Contact(GameObject a, GameObject b, string message, Func<GameObject, object> other) {
 			if (!a.activeInHierarchy || !b.activeInHierarchy) return false;
-			foreach (var (self, them) in new[] { (a, b), (b, a) })
+			foreach (var (self, them) in new[] { (a, b), (b, a) }) {
+				var arg = other(them);
 				foreach (var s in self.GetComponents<MonoBehaviour>())
-					if (Call(s, message, other(them)) is IEnumerator body) s.StartCoroutine(body);
+					if (Call(s, message, arg) is IEnumerator body) s.StartCoroutine(body);
+			}
 			return true;
 		}
 
