@@ -173,6 +173,7 @@ public static class Scenes {
 		var passenger = Obj("Passenger", -30, 0, 30);
 		passenger.AddComponent<Animator>();
 		var walk = passenger.AddComponent<passengermvmnt>();
+		walk.speed = 5;
 		walk.target = Obj("PassengerTarget", -30, 0, 40).transform;
 		walk.target1 = Obj("PassengerDropTarget", -80, 0, 30).transform;
 		walk.helicoptercontrol = controls;

@@ -66,8 +66,7 @@ void Start ()
 		buycar.enabled = false;
 		notEnoughscr.enabled = false;
 			
-	// Coin balance is read once here; only BUYCAR refreshes it, so bikeselect checks against this
-	// cached value, not the live one Update shows.
+	// Coin balance is read here; bikeselect and BUYCAR read it again before they check it.
 	scorecount = PlayerData.GetCurrency();	
 	// PlayerPrefs.GetInt returns 0 for a missing key, so a car never bought counts as locked (0);
 	// bought is 1.
@@ -246,12 +245,14 @@ public void backteam()
 	}
 
 /// <summary>
-/// The Buy button. It opens the confirm canvas only when the cached balance covers the price, e.g.
-/// count 2 needs 10000; otherwise, and also for count 0, it falls through to the not-enough screen.
+/// The Buy button. It re-reads the balance and opens the confirm canvas only when it covers the
+/// price, e.g. count 2 needs 10000; otherwise, and also for count 0, it falls through to the
+/// not-enough screen.
 /// </summary>
 public void bikeselect()
 	{
 		Play_ButtonClickSound ();
+		scorecount = PlayerData.GetCurrency();
 			if (count == 0) {
 				buy.gameObject.SetActive (false);
 				play.gameObject.SetActive (true);

@@ -34,13 +34,13 @@ public class passengermvmnt : MonoBehaviour {
 	void Update () {
 		Debug.Log (Cage.pickpatient);
 
-		// While pickpatient holds, the passenger walks toward target at 0.5 units per frame, which
-		// makes the speed depend on frame rate, and helicopter controls are off.
+		// While pickpatient holds, the passenger walks toward target at speed units per second, and
+		// helicopter controls are off.
 		if (Cage.pickpatient) {
 			yes = true;
 			helicoptercontrol.SetActive (false);
 			transform.LookAt (target);
-			float step = 0.5f;
+			float step = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards (transform.position, target.position, step);
 		}
 		// Cage.end is never cleared here, so the walk to target1 and the clearing of drop repeat
@@ -50,7 +50,7 @@ public class passengermvmnt : MonoBehaviour {
 			yes = true;
 			helicoptercontrol.SetActive (false);
 			transform.LookAt (target1);
-			float step1 = 0.5f;
+			float step1 = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards (transform.position, target1.position, step1);
 		}
 	}

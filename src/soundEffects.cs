@@ -6,6 +6,7 @@ public class soundEffects : MonoBehaviour {
 	public AudioClip sound_win;
 	private AudioSource audio;
 	private bool soundPlayed;
+	private Parking parking;
 
 
 	// Use this for initialization
@@ -13,6 +14,9 @@ public class soundEffects : MonoBehaviour {
 		audio = GetComponent<AudioSource>();
 		sound_fail = Resources.Load<AudioClip>("Sounds/fail");
 		sound_win = Resources.Load<AudioClip>("Sounds/win");
+		// The helicopters share their end panels, so any Parking shows whether the level was won or
+		// lost.
+		parking = FindObjectOfType(typeof(Parking)) as Parking;
 
 	}
 	
@@ -28,8 +32,7 @@ public class soundEffects : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The win sound does not set soundPlayed, so Update replaces it with the fail sound in the
-	/// same frame.
+	/// The win sound sets soundPlayed too, so it is not started again on the next frame.
 	/// </summary>
 	public void Play_WinSound(){
 		if (!soundPlayed) {
@@ -37,6 +40,7 @@ public class soundEffects : MonoBehaviour {
 			audio.volume = 1.0f;
 			audio.loop = false;	
 			audio.Play ();	
+			StartCoroutine ("waitSeconds");
 		}
 	}
 
@@ -51,13 +55,12 @@ public class soundEffects : MonoBehaviour {
 	void Update () {
 
 
-		// Both sounds are tried every frame whenever the lock is clear, so fail plays again every
-		// 5 s.
-		if (!soundPlayed) {
+		// Each sound plays while its end panel shows; the lock keeps it from restarting for 5 s.
+		if (!soundPlayed && parking.Pnl_Success.activeSelf) {
 			Play_WinSound ();
 		}
 
-		if (!soundPlayed) {
+		if (!soundPlayed && parking.Pnl_Failure.activeSelf) {
 			Play_FailSound ();
 		}
 	}

@@ -185,21 +185,28 @@ public class LevelTests : Play {
 		Assert.True(Active("PassengerCamera"));
 		Assert.False(Active("HeliControls"));
 		Run("wait 1");
+		Assert.InRange(Obj("Passenger").transform.position.z, 35f, 35.2f);
+		Run("wait 1");
 		Assert.Equal(Obj("PassengerTarget").transform.position, Obj("Passenger").transform.position);
 		Run("touch Passenger Heli 0");
 		Assert.True(Active("MainCamera"));
 		Assert.False(Active("PassengerCamera"));
 		Assert.True(Active("HeliControls"));
-		Run("touch Heli 0 endZone", "wait 2");
+		Run("touch Heli 0 endZone", "wait 11");
 		Assert.True(Active("DropPatient"));
 		Assert.Equal(Obj("PassengerDropTarget").transform.position, Obj("Passenger").transform.position);
 	}
 
 	[Fact]
-	public void SoundEffectsPlayTheirSoundsFromResources() {
+	public void EndPanelsPlayTheWinOrFailSoundFromResources() {
 		Level(0);
+		var audio = Get<AudioSource>("SoundEffects");
+		Assert.False(audio.isPlaying);
+		Run("touch Heli 0 Destination0", "wait 6.1");
+		Assert.Equal("Sounds/win", audio.clip.name);
+		Assert.True(audio.isPlaying);
+		Level(0);
+		Run("hit Heli 0 Ground", "frames 1");
 		Assert.Equal("Sounds/fail", Get<AudioSource>("SoundEffects").clip.name);
-		Assert.True(Get<AudioSource>("SoundEffects").isPlaying);
-		Assert.Equal("Sounds/win", Get<soundEffects>("SoundEffects").sound_win.name);
 	}
 }

@@ -43,16 +43,18 @@ public class ShowroomTests : Play {
 	}
 
 	[Fact]
-	public void BuyWithoutEnoughCoinsShowsTheNotEnoughCanvas() {
-		PlayerData.AddCurrency(4000);
+	public void BuyWithoutEnoughCoinsShowsTheNotEnoughCanvasUntilAVideoPaysTheRest() {
+		PlayerData.AddCurrency(4900);
 		Open(1);
 		Run("click inappurchase nextteam", "click inappurchase bikeselect");
 		Assert.True(Get<Canvas>("NotEnoughCanvas").enabled);
 		Run("click inappurchase OK", "click inappurchase BUYCAR");
 		Assert.True(Get<Canvas>("NotEnoughCanvas").enabled);
-		Assert.Equal(4000, PlayerData.GetCurrency());
+		Assert.Equal(4900, PlayerData.GetCurrency());
 		Run("click inappurchase DNTBUYCAR");
 		Assert.False(Get<Canvas>("NotEnoughCanvas").enabled);
+		Run("click inappurchase watchVideo", "click inappurchase bikeselect");
+		Assert.True(Get<Canvas>("BuyCarCanvas").enabled);
 	}
 
 	[Fact]
