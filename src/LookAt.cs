@@ -20,8 +20,7 @@ public class LookAt : MonoBehaviour {
 		
 		// MadLevel.arguments must be an integer string; int.Parse throws otherwise, and the value
 		// indexes target, so it must be below target.Length.
-		string a = MadLevel.arguments;
-		x = int.Parse (a);
+		x = int.Parse (MadLevel.arguments);
 	num = 1;
 
 

@@ -48,8 +48,7 @@ public class Parking : MonoBehaviour {
         isFireExtinguished = false;
         a = 0;
         PlayerDead.atack = false;
-        int dam = PlayerData.GetCurrency();
-        _scor.text = dam.ToString();
+        _scor.text = PlayerData.GetCurrency().ToString();
         runningSpeed = 6.5f;
         climbingSpeed = 3;
         secPosVal = 0;
@@ -67,10 +66,9 @@ public class Parking : MonoBehaviour {
         for (int i = 0; i < FoodPacks2.Length; i++) {
             FoodPacks2[i].SetActive(false);
         }
-        string mad = MadLevelManager.MadLevel.arguments;
         // int.Parse throws if the level arguments are not an integer. The value also indexes
         // Destinations and Fire, so those arrays need at least madArguments + 1 entries.
-        madArguments = int.Parse(mad);
+        madArguments = int.Parse(MadLevelManager.MadLevel.arguments);
 
         Debug.Log("Mad Arguments" + madArguments);
 
@@ -134,9 +132,7 @@ public class Parking : MonoBehaviour {
         {
         // timeSinceLevelLoad is scaled time, so it stops while timeScale is 0 on pause or at level
         // end. The value is rounded up, so 12.2 s shows as 13.
-        float timer = Time.timeSinceLevelLoad;
-        int t = Mathf.CeilToInt(timer);
-        _time.text=(t).ToString();
+        _time.text=Mathf.CeilToInt(Time.timeSinceLevelLoad).ToString();
         }
         // This runs every frame while atack stays true, rewriting the failure score and hiding the
         // on-screen panel each time.
@@ -433,8 +429,7 @@ public class Parking : MonoBehaviour {
     public void ScoreSuccesss()
     {
         PlayerData.AddCurrency(500);
-        int pat = PlayerData.GetCurrency();
-        totalscoreText.text = pat.ToString();
+        totalscoreText.text = PlayerData.GetCurrency().ToString();
 
         Pnl_OnScreen.SetActive(false);
 
@@ -445,8 +440,7 @@ public class Parking : MonoBehaviour {
     /// Shows the currency without changing it; failure awards nothing.
     /// </summary>
     public void ScoreManipulatorFailure() {
-        int pat = PlayerData.GetCurrency();
-        failureTotalScoreText.text = (pat).ToString();
+        failureTotalScoreText.text = PlayerData.GetCurrency().ToString();
         Debug.Log("funExecuted");
 
         Pnl_OnScreen.SetActive(false);

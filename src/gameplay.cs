@@ -303,8 +303,7 @@ public class gameplay : MonoBehaviour {
 		if (MadLevel.activeConfiguration.FindLevelByName("MainMenu") != null) {
 			MadLevel.LoadLevelByName("MainMenu");
 		} else {
-			string levelName = MadLevel.currentGroupName;
-			MadLevelConfiguration.Group group = MadLevel.activeConfiguration.FindGroupByName(levelName);
+			MadLevelConfiguration.Group group = MadLevel.activeConfiguration.FindGroupByName(MadLevel.currentGroupName);
 
 			var level = MadLevel.activeConfiguration.levels
 				.Where(level1 => level1.groupId == group.id && level1.type == MadLevel.Type.Other)

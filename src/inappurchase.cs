@@ -105,8 +105,7 @@ void Start ()
 	/// without reloading.
 	/// </summary>
 	void Update(){
-		int coins = PlayerData.GetCurrency ();
-		ScoreText.text = coins.ToString ();
+		ScoreText.text = PlayerData.GetCurrency ().ToString ();
 		// GetKey stays true while the key is held, so this fires on every such frame.
 		if (Input.GetKey (KeyCode.Escape)) 
 		{

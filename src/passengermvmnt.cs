@@ -40,8 +40,7 @@ public class passengermvmnt : MonoBehaviour {
 			yes = true;
 			helicoptercontrol.SetActive (false);
 			transform.LookAt (target);
-			float step = speed * Time.deltaTime;
-			transform.position = Vector3.MoveTowards (transform.position, target.position, step);
+			transform.position = Vector3.MoveTowards (transform.position, target.position, speed * Time.deltaTime);
 		}
 		// Cage.end is never cleared here, so the walk to target1 and the clearing of drop repeat
 		// every frame.
@@ -50,8 +49,7 @@ public class passengermvmnt : MonoBehaviour {
 			yes = true;
 			helicoptercontrol.SetActive (false);
 			transform.LookAt (target1);
-			float step1 = speed * Time.deltaTime;
-			transform.position = Vector3.MoveTowards (transform.position, target1.position, step1);
+			transform.position = Vector3.MoveTowards (transform.position, target1.position, speed * Time.deltaTime);
 		}
 	}
 	
