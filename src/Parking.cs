@@ -9,8 +9,8 @@ using UnityEngine.UI;
 /// </summary>
 public class Parking : MonoBehaviour {
     public static int secPosVal;
-    int x;
-    gameplay gameobj;
+    int holdAtSetPoint;
+    gameplay levelGameplay;
     int madArguments;
     public GameObject SecCamera;
     public GameObject sheeda;
@@ -39,14 +39,14 @@ public class Parking : MonoBehaviour {
     /// Ladder-climb state for the survivor: 0 means running to the ladder base, 1 means climbing,
     /// and 3 means done. It is static, so Start resets it on every level load.
     /// </summary>
-    static int a = 0;
+    static int climbState = 0;
     public static bool isFireExtinguished;
 
     void Start() {
         ladder.SetActive(false);
         // Static flags outlive the scene, so they are reset here before any trigger can fire.
         isFireExtinguished = false;
-        a = 0;
+        climbState = 0;
         PlayerDead.atack = false;
         _scor.text = PlayerData.GetCurrency().ToString();
         runningSpeed = 6.5f;
@@ -76,13 +76,13 @@ public class Parking : MonoBehaviour {
         Pnl_Failure.SetActive(false);
         Pnl_Pause.SetActive(false);
         Pnl_OnScreen.SetActive(true);
-        x = 0;
+        holdAtSetPoint = 0;
         // inappurchase.count selects the active helicopter. Water, Heli and PosLadderHeli must all
         // be ordered alike by that index.
         Water[inappurchase.count].SetActive(false);
         // If no gameplay object is in the scene this is null, and the Parking trigger cannot read
         // TargetHeli.
-        gameobj = FindObjectOfType(typeof(gameplay)) as gameplay;
+        levelGameplay = FindObjectOfType(typeof(gameplay)) as gameplay;
     }
     public void fbLink() {
         Application.OpenURL("https://www.facebook.com/examplestudio");
@@ -140,9 +140,9 @@ public class Parking : MonoBehaviour {
             ScoreManipulatorFailure();
             print("Attack is set to true");
         } 
-        // When x == 1 the helicopter is held at the level's set point, overriding its position
-        // every frame. Levels 7–11 have no set point here.
-        if (x == 1)
+        // When holdAtSetPoint is 1 the helicopter is held at the level's set point, overriding its
+        // position every frame. Levels 7–11 have no set point here.
+        if (holdAtSetPoint == 1)
     {
             if (madArguments == 1) {
                 this.transform.position = WateringPosition2.transform.position;
@@ -203,12 +203,12 @@ public class Parking : MonoBehaviour {
 
     private void OnTriggerEnter(Collider col) {
         // Landing switches to the animation camera. AnimHeli must have an entry for
-        // gameobj.TargetHeli. Success shows 3.5 s later.
+        // levelGameplay.TargetHeli. Success shows 3.5 s later.
         if (col.gameObject.tag == "Parking") {
             this.gameObject.transform.position = posTempLevel1.transform.position;
             MainCamera.SetActive(false);
             AnimCamera.SetActive(true);
-            AnimHeli[gameobj.TargetHeli].SetActive(true);
+            AnimHeli[levelGameplay.TargetHeli].SetActive(true);
                 StartCoroutine(AnimPlayed());
 
         }
@@ -224,14 +224,14 @@ public class Parking : MonoBehaviour {
             Water[inappurchase.count].SetActive(true);
             Destinations[madArguments].SetActive(false);
             print("Desitination is off at this madargument index:" + madArguments);
-            x = 1;
+            holdAtSetPoint = 1;
             if (madArguments == 17 || madArguments == 18 || madArguments == 19) {
                 Fun_gameplayforWaterLevel();
                 Debug.Log("Triggered for Water Rescue levels");
             }
 
             else {
-                StartCoroutine(gameplayfor());
+                StartCoroutine(ExtinguishFire());
             }
         }
         // Levels 4 to 6 drop three packs, at 0, 4 and 7 s, and succeed 15 s after arrival.
@@ -239,19 +239,19 @@ public class Parking : MonoBehaviour {
             if (madArguments == 4) {
                 Destinations[madArguments].SetActive(false);
                 print("Desitination is off at this madargument index:" + madArguments);
-                x = 1;
+                holdAtSetPoint = 1;
                 FoodPacks[0].SetActive(true);
                 StartCoroutine(AidDelay());
             }
             if (madArguments == 5) {
                 Destinations[madArguments].SetActive(false);
-                x = 1;
+                holdAtSetPoint = 1;
                 FoodPacks1[0].SetActive(true);
                 StartCoroutine(AidDelay());
             }
             if (madArguments == 6) {
                 Destinations[madArguments].SetActive(false);
-                x = 1;
+                holdAtSetPoint = 1;
                 FoodPacks2[0].SetActive(true);
                 StartCoroutine(AidDelay());
             }
@@ -300,14 +300,14 @@ public class Parking : MonoBehaviour {
 
     /// <summary>
     /// Ladder-phase setup without any wait. It follows the same steps as the level-12-and-up branch
-    /// of gameplayfor, minus hiding the fire.
+    /// of ExtinguishFire, minus hiding the fire.
     /// </summary>
     public void Fun_gameplayforWaterLevel()
     {
             Debug.Log("Wait is over");
             Debug.Log(madArguments + "This is index provided by madarguments");
 
-            x = 1;
+            holdAtSetPoint = 1;
             Water[inappurchase.count].SetActive(false);
             ladder.SetActive(true);
             isFireExtinguished = true;
@@ -320,7 +320,7 @@ public class Parking : MonoBehaviour {
 
     }
 
-    IEnumerator gameplayfor() {
+    IEnumerator ExtinguishFire() {
         // WaitForSeconds uses scaled time, so pausing stretches this delay and every other delay
         // below.
         yield return new WaitForSeconds(5.5f);
@@ -328,7 +328,7 @@ public class Parking : MonoBehaviour {
         Fire[madArguments].SetActive(false);
         Debug.Log(madArguments + "This is index provided by madarguments");
 
-        x = 1;
+        holdAtSetPoint = 1;
         Water[inappurchase.count].SetActive(false);
         // Levels 12 and up continue into the ladder rescue instead of ending.
         if (madArguments >= 12) {
@@ -387,7 +387,7 @@ public class Parking : MonoBehaviour {
     {
         yield return new WaitForSeconds(8f);
         // The helicopter is released from the drop point before the success panel shows.
-        x = 0;
+        holdAtSetPoint = 0;
         ScoreSuccesss();
         Pnl_Success.SetActive(true);
         Time.timeScale = 0;
@@ -454,18 +454,18 @@ public class Parking : MonoBehaviour {
     /// </summary>
     void ladderClimbing() {
         if (madArguments == 12) {
-            if (a == 0) {
+            if (climbState == 0) {
                 sheeda.GetComponent<Animator>().Play("SoccerSprint");
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderBasePointer13.transform.position, runningSpeed * Time.deltaTime);
             }
             // This is checked after the move in the same frame, so the climb starts on the frame
             // the base is reached.
             if (sheeda.transform.position == ladderBasePointer13.transform.position) {
-                a = 1;
+                climbState = 1;
                 sheeda.GetComponent<Animator>().Play("ClimbUp");
 
             }
-            if (a == 1) {
+            if (climbState == 1) {
 
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
             }
@@ -474,187 +474,187 @@ public class Parking : MonoBehaviour {
             // stops Update from calling this.
             if (sheeda.transform.position == ladderTopPointer.transform.position) {
                 sheeda.GetComponent<Animator>().enabled = false;
-                a = 3;
+                climbState = 3;
                 sheeda.SetActive(false);
                 ladder.SetActive(false);
                 secPosVal = 1;
-                // Setting x to 0 lets the helicopter fly again.
-                x = 0;
+                // Setting holdAtSetPoint to 0 lets the helicopter fly again.
+                holdAtSetPoint = 0;
                 SecDestination1.SetActive(true);
                 isFireExtinguished = false;
             }
         }
         if (madArguments == 13) {
-            if (a == 0) {
+            if (climbState == 0) {
                 sheeda.GetComponent<Animator>().Play("SoccerSprint");
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderBasePointer14.transform.position, runningSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderBasePointer14.transform.position) {
-                a = 1;
+                climbState = 1;
                 sheeda.GetComponent<Animator>().Play("ClimbUp");
 
             }
-            if (a == 1) {
-                Debug.Log(a);
+            if (climbState == 1) {
+                Debug.Log(climbState);
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderTopPointer.transform.position) {
                 sheeda.GetComponent<Animator>().enabled = false;
-                a = 3;
+                climbState = 3;
                 sheeda.SetActive(false);
                 ladder.SetActive(false);
                 secPosVal = 1;
-                x = 0;
+                holdAtSetPoint = 0;
                 SecDestination1.SetActive(true);
                 isFireExtinguished = false;
             }
         }
         if (madArguments == 14) {
-            if (a == 0) {
+            if (climbState == 0) {
                 sheeda.GetComponent<Animator>().Play("SoccerSprint");
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderBasePointer15.transform.position, runningSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderBasePointer15.transform.position) {
-                a = 1;
+                climbState = 1;
                 sheeda.GetComponent<Animator>().Play("ClimbUp");
 
             }
-            if (a == 1) {
-                Debug.Log(a);
+            if (climbState == 1) {
+                Debug.Log(climbState);
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderTopPointer.transform.position) {
                 sheeda.GetComponent<Animator>().enabled = false;
-                a = 3;
+                climbState = 3;
                 sheeda.SetActive(false);
                 ladder.SetActive(false);
                 secPosVal = 1;
-                x = 0;
+                holdAtSetPoint = 0;
                 SecDestination1.SetActive(true);
                 isFireExtinguished = false;
             }
         }
         if (madArguments == 15) {
-            if (a == 0) {
+            if (climbState == 0) {
                 sheeda.GetComponent<Animator>().Play("SoccerSprint");
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderBasePointer16.transform.position, runningSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderBasePointer16.transform.position) {
-                a = 1;
+                climbState = 1;
                 sheeda.GetComponent<Animator>().Play("ClimbUp");
 
             }
-            if (a == 1) {
-                Debug.Log(a);
+            if (climbState == 1) {
+                Debug.Log(climbState);
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderTopPointer.transform.position) {
                 sheeda.GetComponent<Animator>().enabled = false;
-                a = 3;
+                climbState = 3;
                 sheeda.SetActive(false);
                 ladder.SetActive(false);
                 secPosVal = 1;
-                x = 0;
+                holdAtSetPoint = 0;
                 SecDestination1.SetActive(true);
                 isFireExtinguished = false;
             }
         }
         if (madArguments == 16) {
-            if (a == 0) {
+            if (climbState == 0) {
                 sheeda.GetComponent<Animator>().Play("SoccerSprint");
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderBasePointer17.transform.position, runningSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderBasePointer17.transform.position) {
-                a = 1;
+                climbState = 1;
                 sheeda.GetComponent<Animator>().Play("ClimbUp");
 
             }
-            if (a == 1) {
-                Debug.Log(a);
+            if (climbState == 1) {
+                Debug.Log(climbState);
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderTopPointer.transform.position) {
                 sheeda.GetComponent<Animator>().enabled = false;
-                a = 3;
+                climbState = 3;
                 sheeda.SetActive(false);
                 ladder.SetActive(false);
                 secPosVal = 1;
-                x = 0;
+                holdAtSetPoint = 0;
                 SecDestination1.SetActive(true);
                 isFireExtinguished = false;
             }
         }
         if (madArguments == 17) {
-            if (a == 0) {
+            if (climbState == 0) {
                 sheeda.GetComponent<Animator>().Play("SoccerSprint");
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderBasePointer18.transform.position, runningSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderBasePointer18.transform.position) {
-                a = 1;
+                climbState = 1;
                 sheeda.GetComponent<Animator>().Play("ClimbUp");
 
             }
-            if (a == 1) {
-                Debug.Log(a);
+            if (climbState == 1) {
+                Debug.Log(climbState);
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderTopPointer.transform.position) {
                 sheeda.GetComponent<Animator>().enabled = false;
-                a = 3;
+                climbState = 3;
                 sheeda.SetActive(false);
                 ladder.SetActive(false);
                 secPosVal = 1;
-                x = 0;
+                holdAtSetPoint = 0;
                 SecDestination1.SetActive(true);
                 isFireExtinguished = false;
             }
         }
         if (madArguments == 18) {
-            if (a == 0) {
+            if (climbState == 0) {
                 sheeda.GetComponent<Animator>().Play("SoccerSprint");
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderBasePointer19.transform.position, runningSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderBasePointer19.transform.position) {
-                a = 1;
+                climbState = 1;
                 sheeda.GetComponent<Animator>().Play("ClimbUp");
 
             }
-            if (a == 1) {
-                Debug.Log(a);
+            if (climbState == 1) {
+                Debug.Log(climbState);
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderTopPointer.transform.position) {
                 sheeda.GetComponent<Animator>().enabled = false;
-                a = 3;
+                climbState = 3;
                 sheeda.SetActive(false);
                 ladder.SetActive(false);
                 secPosVal = 1;
-                x = 0;
+                holdAtSetPoint = 0;
                 SecDestination1.SetActive(true);
                 isFireExtinguished = false;
             }
         }
         if (madArguments == 19) {
-            if (a == 0) {
+            if (climbState == 0) {
                 sheeda.GetComponent<Animator>().Play("SoccerSprint");
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderBasePointer20.transform.position, runningSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderBasePointer20.transform.position) {
-                a = 1;
+                climbState = 1;
                 sheeda.GetComponent<Animator>().Play("ClimbUp");
 
             }
-            if (a == 1) {
-                Debug.Log(a);
+            if (climbState == 1) {
+                Debug.Log(climbState);
                 sheeda.transform.position = Vector3.MoveTowards(sheeda.transform.position, ladderTopPointer.transform.position, climbingSpeed * Time.deltaTime);
             }
             if (sheeda.transform.position == ladderTopPointer.transform.position) {
                 sheeda.GetComponent<Animator>().enabled = false;
-                a = 3;
+                climbState = 3;
                 sheeda.SetActive(false);
                 ladder.SetActive(false);
                 secPosVal = 1;
-                x = 0;
+                holdAtSetPoint = 0;
                 SecDestination1.SetActive(true);
                 isFireExtinguished = false;
             }
