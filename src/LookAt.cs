@@ -3,7 +3,7 @@ using MadLevelManager;
 
 public class LookAt : MonoBehaviour {
 	public Transform[] target;
-	private int x;
+	private int targetIndex;
 	public static int num=0;
 
 
@@ -20,7 +20,7 @@ public class LookAt : MonoBehaviour {
 		
 		// MadLevel.arguments must be an integer string; int.Parse throws otherwise, and the value
 		// indexes target, so it must be below target.Length.
-		x = int.Parse (MadLevel.arguments);
+		targetIndex = int.Parse (MadLevel.arguments);
 	num = 1;
 
 
@@ -29,13 +29,13 @@ public class LookAt : MonoBehaviour {
 
 	void Update() {
 		// This default aim is overridden below for levels 7 to 19 once Parking.secPosVal is 1.
-		transform.LookAt (target [x]);
+		transform.LookAt (target [targetIndex]);
 
 		// Levels 7 to 11 use a dedicated second point; levels 12 to 19 fall back to target[0], so
 		// target must never be empty.
 		if (MadLevel.arguments == "7") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {
@@ -45,7 +45,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "8") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {
@@ -55,7 +55,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "9") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 
 			}
@@ -66,7 +66,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "10") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {
@@ -76,7 +76,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "11") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {
@@ -86,7 +86,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "12") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {
@@ -96,7 +96,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "13") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {
@@ -106,7 +106,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "14") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {
@@ -116,7 +116,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "15") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {
@@ -126,7 +126,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "16") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {
@@ -136,7 +136,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "17") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {
@@ -146,7 +146,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "18") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {
@@ -156,7 +156,7 @@ public class LookAt : MonoBehaviour {
 		}
 		if (MadLevel.arguments == "19") {
 			if (Parking.secPosVal == 0) {
-				transform.LookAt (target [x]);
+				transform.LookAt (target [targetIndex]);
 
 			}
 			if (Parking.secPosVal == 1) {

@@ -47,8 +47,8 @@ private AudioSource audio;
 private AudioClip defaultClip;
 
 private int scorecount;
-private int p;
-private int q;
+private int shownBike;
+private int leftBike;
 
 void Start () 
 	{
@@ -131,17 +131,17 @@ void Start ()
 	}
 
 /// <summary>
-/// Steps to the next vehicle. p is capped at 4, and q is the one just left, which gets hidden.
-/// Prices go 5,000, 10,000, 15,000 and 20,000 for vehicles 1 to 4, so a locked one shows Buy in
-/// place of Play.
+/// Steps to the next vehicle. shownBike is capped at 4, and leftBike is the one just left, which
+/// gets hidden. Prices go 5,000, 10,000, 15,000 and 20,000 for vehicles 1 to 4, so a locked one
+/// shows Buy in place of Play.
 /// </summary>
 public void nextteam()
 	{
 		Play_ButtonClickSound ();
-		// Holds only while p < 4, so p never goes above 4.
-		if (p < 4)     {
-			p++;
-			q = p - 1;
+		// Holds only while shownBike < 4, so it never goes above 4.
+		if (shownBike < 4)     {
+			shownBike++;
+			leftBike = shownBike - 1;
 			count++;
 				if (count == 1 && purchasedcar1 == 0) {
 					prices.SetActive (true);
@@ -181,8 +181,8 @@ public void nextteam()
 					buy.gameObject.SetActive (false);
 					play.gameObject.SetActive (true);}
 			carprice.enabled = true;
-			bikes [p].SetActive (true);
-			bikes [q].SetActive (false);
+			bikes [shownBike].SetActive (true);
+			bikes [leftBike].SetActive (false);
 		} 
 	}
 
@@ -192,10 +192,10 @@ public void nextteam()
 public void backteam()
 	{
 		Play_ButtonClickSound ();
-		if (p > 0) 
+		if (shownBike > 0) 
 			{
-			p--;
-			q = p + 1;
+			shownBike--;
+			leftBike = shownBike + 1;
 			count--;
 				if (count == 0) {
 					prices.SetActive (false);
@@ -238,8 +238,8 @@ public void backteam()
 					buy.gameObject.SetActive (false);
 					play.gameObject.SetActive (true);}
 
-			bikes [p].SetActive (true);
-			bikes [q].SetActive (false);
+			bikes [shownBike].SetActive (true);
+			bikes [leftBike].SetActive (false);
 		} 
 	}
 

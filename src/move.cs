@@ -25,7 +25,7 @@ public class move : MonoBehaviour {
 
 
 
-	private  float z;
+	private  float yaw;
 	private float y;
 	private static float gameover=0;
 	
@@ -68,10 +68,10 @@ public class move : MonoBehaviour {
 
 
 
-		z = CFInput.GetAxis("Mouse X")*Time.deltaTime*turn;
+		yaw = CFInput.GetAxis("Mouse X")*Time.deltaTime*turn;
 
 
-			transform.Rotate (0, z, 0);
+			transform.Rotate (0, yaw, 0);
 		
 		// Example: speed 1 gives a pitch of 0.51, since the base is 0.5 plus 0.01 per unit of
 		// speed.
@@ -81,8 +81,8 @@ public class move : MonoBehaviour {
 		// movement comes only from Translate.
 		GetComponent<Rigidbody>().velocity = new Vector3 (0f, y, 0f); 
 
-		// The yaw is applied twice per frame, so the effective turn rate is double z.
-		transform.Rotate (0,z, 0);
+		// The yaw is applied twice per frame, so the effective turn rate is double yaw.
+		transform.Rotate (0,yaw, 0);
 
 
 	}

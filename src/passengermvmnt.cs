@@ -15,13 +15,13 @@ public class passengermvmnt : MonoBehaviour {
 	public GameObject helicoptercontrol;
 
 
-	private bool yes;
+	private bool walking;
 	private bool no;
 
 
 	// Use this for initialization
 	void Start () {
-		yes = false;
+		walking = false;
 		anim = GetComponent <Animator> ();
 		passdrop = 0;
 		// Static counters survive scene loads, so they are reset here when a level starts.
@@ -37,7 +37,7 @@ public class passengermvmnt : MonoBehaviour {
 		// While pickpatient holds, the passenger walks toward target at speed units per second, and
 		// helicopter controls are off.
 		if (Cage.pickpatient) {
-			yes = true;
+			walking = true;
 			helicoptercontrol.SetActive (false);
 			transform.LookAt (target);
 			transform.position = Vector3.MoveTowards (transform.position, target.position, speed * Time.deltaTime);
@@ -46,7 +46,7 @@ public class passengermvmnt : MonoBehaviour {
 		// every frame.
 		if (Cage.end) {
 			Cage.drop = false;
-			yes = true;
+			walking = true;
 			helicoptercontrol.SetActive (false);
 			transform.LookAt (target1);
 			transform.position = Vector3.MoveTowards (transform.position, target1.position, speed * Time.deltaTime);
@@ -55,7 +55,7 @@ public class passengermvmnt : MonoBehaviour {
 	
     void FixedUpdate(){
 		
-		anim.SetBool ("Walk", yes);
+		anim.SetBool ("Walk", walking);
 	
 		
 		
