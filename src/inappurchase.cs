@@ -74,10 +74,6 @@ void Start ()
 	purchasedcar2 = PlayerPrefs.GetInt ("car2");
 	purchasedcar3 = PlayerPrefs.GetInt ("car3");
 	purchasedcar4 = PlayerPrefs.GetInt ("car4");
-	purchasedcar1 = PlayerPrefs.GetInt ("car1");
-	purchasedcar2 = PlayerPrefs.GetInt ("car2");
-	purchasedcar3 = PlayerPrefs.GetInt ("car3");
-	purchasedcar4 = PlayerPrefs.GetInt ("car4");
 
 	ScoreText.text = scorecount.ToString();
 	// Hides all five vehicles, then shows vehicle 0, which is free; bikes needs at least 5
@@ -146,7 +142,6 @@ public void nextteam()
 				if (count == 1 && purchasedcar1 == 0) {
 					prices.SetActive (true);
 					carprice.text = "5,000";
-					prices.SetActive (true);
 					buy.gameObject.SetActive (true);
 					play.gameObject.SetActive (false);}
 				else if (count == 1 && purchasedcar1 == 1) {
